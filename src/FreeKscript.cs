@@ -81,12 +81,12 @@ public class FreeKscript : MonoBehaviour
 		Shadows ();
 		cameraMove ();
 		Shoot ();
-		// The first release only places the ball. Later swipes aim, and they are ignored until
-		// FlickSoccerController.start is set.
+		// Releases in the menu, and the one that picks a mode, only place the ball (and the wall).
+		// Later swipes aim, and they are ignored until FlickSoccerController.start is set.
 		if (Input.GetMouseButtonUp (0) && _rePosLock)
 		{
 			rePosition ();
-			_rePosLock = false;
+			_rePosLock = FlickSoccerController.level == null;
 		} 
 		else if (!_rePosLock && _shootPerm && FlickSoccerController.start)
 		{
