@@ -111,10 +111,30 @@ namespace UnityEngine
 		/// <summary>The box's size, centred on its object's position.</summary>
 		public Vector3 size = new Vector3 (1, 1, 1);
 
-		internal bool Contains (Vector3 p)
+		/// <summary>Whether the path from one point to another passes through the box, and where
+		/// along it (0 to 1) it enters.</summary>
+		internal bool Hits (Vector3 from, Vector3 to, out float entry)
 		{
 			Vector3 c = transform.position;
-			return Mathf.Abs (p.x - c.x) <= size.x / 2 && Mathf.Abs (p.y - c.y) <= size.y / 2 && Mathf.Abs (p.z - c.z) <= size.z / 2;
+			float[] start = { from.x - c.x, from.y - c.y, from.z - c.z };
+			float[] move = { to.x - from.x, to.y - from.y, to.z - from.z };
+			float[] half = { size.x / 2, size.y / 2, size.z / 2 };
+			float first = 0, last = 1;
+			entry = 0;
+			for (int i = 0; i < 3; i++)
+			{
+				if (move[i] == 0)
+				{
+					if (Mathf.Abs (start[i]) > half[i]) return false;
+					continue;
+				}
+				float a = (-half[i] - start[i]) / move[i], b = (half[i] - start[i]) / move[i];
+				first = System.Math.Max (first, System.Math.Min (a, b));
+				last = System.Math.Min (last, System.Math.Max (a, b));
+				if (first > last) return false;
+			}
+			entry = first;
+			return true;
 		}
 	}
 
