@@ -81,8 +81,9 @@ public class FreeKscript : MonoBehaviour
 		Shadows ();
 		cameraMove ();
 		Shoot ();
-		// Releases in the menu, and the one that picks a mode, only place the ball (and the wall).
-		// Later swipes aim, and they are ignored until FlickSoccerController.start is set.
+		// Releases in the menu, and the one that picks a mode, only run the placement, so in wall
+		// mode the wall stands before the first kick. Later swipes aim, and they are ignored until
+		// FlickSoccerController.start is set.
 		if (Input.GetMouseButtonUp (0) && _rePosLock)
 		{
 			rePosition ();

@@ -37,6 +37,16 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void TheWallStandsBeforeTheFirstKickAfterOtherMenus ()
+	{
+		Player.Click ("settings");
+		Player.Click ("settingsBack");
+		Player.Click ("btnWallKick");
+		float distance = Vector3.Distance (Find ("Baraj").transform.position, Find ("ball").transform.position);
+		Assert.InRange (distance, 9.15f, 9.2f);
+	}
+
+	[Fact]
 	public void ASwipeKicksCurlsFollowsAndPlacesTheBallAgain ()
 	{
 		Play ("btnTimeAttack");
