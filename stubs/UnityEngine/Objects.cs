@@ -78,7 +78,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke (string methodName, float time) { Engine.Invoke (this, methodName, time); }
-		public void StartCoroutine (System.Collections.IEnumerator routine) { Engine.StartCoroutine (this, routine); }
+		public void StartCoroutine (System.Collections.IEnumerator routine) { Engine.StartCoroutine (routine); }
 	}
 
 	public class Transform : Component
