@@ -33,13 +33,13 @@ namespace Host
 			Transform didMiss = Make ("didMiss").transform;
 			Box ("missBehind", "Miss", didMiss, new Vector3 (0, 19, 48), new Vector3 (120, 42, 2), true);
 			Box ("missGround", "Miss", didMiss, new Vector3 (0, -1, 16), new Vector3 (120, 2, 62), true);
-			Vector3 marker = new Vector3 (1.4f, 0.8f, 0.8f), corner = new Vector3 (1, 0.8f, 0.8f);
+			Vector3 marker = new Vector3 (1.4f, 0.8f, 0.8f), corner = new Vector3 (1, 0.8f, 0.8f), upperCorner = new Vector3 (1, 0.88f, 0.8f);
 			Box ("extraTime", "extraTime", null, new Vector3 (1.5f, 0.4f, 44.6f), marker, true);
 			Box ("bonusX2", "x2", null, new Vector3 (-2, 1.2f, 44.6f), marker, true);
 			Box ("bonusX5", "x5", null, new Vector3 (2, 1.2f, 44.6f), marker, true);
 			Box ("bonusX10", "x10", null, new Vector3 (0, 1.9f, 44.6f), marker, true);
-			Box ("bonusX90UpperLeft", "x90", null, new Vector3 (-3.15f, 2, 44.6f), new Vector3 (1, 0.88f, 0.8f), true);
-			Box ("bonusX90UpperRight", "x90", null, new Vector3 (3.15f, 2, 44.6f), new Vector3 (1, 0.88f, 0.8f), true);
+			Box ("bonusX90UpperLeft", "x90", null, new Vector3 (-3.15f, 2, 44.6f), upperCorner, true);
+			Box ("bonusX90UpperRight", "x90", null, new Vector3 (3.15f, 2, 44.6f), upperCorner, true);
 			Box ("bonusX30LowerLeft", "x30", null, new Vector3 (-3.15f, 0.4f, 44.6f), corner, true);
 			Box ("bonusX30LowerRight", "x30", null, new Vector3 (3.15f, 0.4f, 44.6f), corner, true);
 			Transform targets = Make ("targets", null, false).transform;
