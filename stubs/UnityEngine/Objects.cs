@@ -78,6 +78,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke (string methodName, float time) { Engine.Invoke (this, methodName, time); }
+		public bool IsInvoking (string methodName) { return Engine.IsInvoking (this, methodName); }
 		public void StartCoroutine (System.Collections.IEnumerator routine) { Engine.StartCoroutine (routine); }
 	}
 
@@ -100,8 +101,9 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public bool isKinematic;
 		public float mass = 1;
-		/// <summary>A force over this frame: force / mass x frame length is added to the velocity.</summary>
-		public void AddForce (Vector3 force) { velocity += force / mass * Time.deltaTime; }
+		/// <summary>As Unity's default force mode, each call is a force over one physics step: force /
+		/// mass x Time.fixedDeltaTime is added to the velocity, whatever the frame's length.</summary>
+		public void AddForce (Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
 	}
 
 	public class Collider : Component

@@ -1,7 +1,7 @@
-// Stand-in for Unity's static services: Time, Input, Screen, PlayerPrefs, Application and GUI,
-// with only the members that the scripts in src/ and the host call. Engine sets the time and the
-// mouse each frame; the host sets the screen's size and PlayerPrefs' file. GUI draws nothing: it
-// keeps its color, which holds the fade's alpha.
+// Stand-in for Unity's static services: Time, Input, Screen, PlayerPrefs, Application, Event and
+// GUI, with only the members that the scripts in src/ and the host call. Engine sets the time, the
+// mouse and the GUI event each frame; the host sets the screen's size and PlayerPrefs' file. GUI
+// draws nothing: it keeps its color, which holds the fade's alpha.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +12,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
+		public static float fixedDeltaTime { get; } = 0.02f;
 	}
 
 	public static class Input
@@ -82,6 +83,15 @@ namespace UnityEngine
 		public static void LoadLevel (int index) { Engine.pendingLevel = index; }
 		public static void Quit () { Engine.quitRequested = true; }
 		public static void OpenURL (string url) { Console.WriteLine ("Opening " + url); }
+	}
+
+	public enum EventType { Layout, Repaint }
+
+	/// <summary>The GUI event that OnGUI runs for; Engine sends a layout and a repaint each frame.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event ();
+		public EventType type { get; internal set; }
 	}
 
 	public static class GUI
