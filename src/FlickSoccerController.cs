@@ -894,6 +894,7 @@ public class FlickSoccerController : MonoBehaviour
                 UILabelTargetScore.text = "0";
                 UILabelTargetBall.text = "60";
                 targetScore = 0;
+                targetInt = 3;
                 timeAttackTime = 60;
 
                 targetBoard.gameObject.SetActive(true);
@@ -979,7 +980,9 @@ public class FlickSoccerController : MonoBehaviour
 
     void OnGUI()
     {
-        alpha += fadeDir * fadeSpeed * Time.deltaTime;
+        // OnGUI runs for several events a frame, and the fade moves on the repaint alone.
+        if (Event.current.type == EventType.Repaint)
+            alpha += fadeDir * fadeSpeed * Time.deltaTime;
         // The clamp keeps alpha within 0 to 1, so a fade that keeps running holds at fully clear
         // or fully covered.
         alpha = Mathf.Clamp01(alpha);

@@ -106,6 +106,9 @@ public class FreeKscript : MonoBehaviour
 			else if (Input.GetMouseButtonUp (0) && FlickSoccerController.start)
 			{
 				_pos3 = Input.mousePosition;
+				// A release on the frame after the press leaves no held sample, and the swipe
+				// counts as straight.
+				if (_curveComp == 0) _pos2 = _pos3;
 				Vector2 _pos2Direction = _pos3 - _pos1;
 				Vector2 _first2LastDirection = _pos2 - _pos1;
 				// Sin of the angle between start→end and start→mean, times the distance, gives how
@@ -167,10 +170,11 @@ public class FreeKscript : MonoBehaviour
 				}
 
 				// _rePosControl is false only after a placement, so each placement allows one
-				// kick.
+				// kick, and no swipe is read until the next placement.
 				if (_shootAction && !_rePosControl)
 				{
 					_rePosControl = true;
+					_shootPerm = false;
 					_kickFree = true;
 					Invoke("ShootDelayTime", 1.1f);
 				}
@@ -282,18 +286,19 @@ public class FreeKscript : MonoBehaviour
 			if(_curveDist < 0)
 			{
 				// Both branches push along _shootCurveVector with |_curveDist|. The side comes
-				// from the moved aim point.
+				// from the moved aim point. The push is scaled by the frame's share of a physics
+				// step, so the curl is the same at any frame rate. The spin follows the curl's side.
 				_ball.rigidbody.AddForce(
-					-1 *_shootCurveVector * (_curveDist * 6.2f * _shootSpeed / 5) * (25 / _shootDistanceF)
+					-1 *_shootCurveVector * (_curveDist * 6.2f * _shootSpeed / 5) * (25 / _shootDistanceF) * Time.deltaTime / Time.fixedDeltaTime
 				);
-				_ballMesh.Rotate (Vector3.up * _curveDist * -1 * 1111, Space.World);
+				_ballMesh.Rotate (Vector3.up * _curveDist * 1111, Space.World);
 			}
 			else
 			{
 				if(_curveDist != 0)
 				{
 					_ball.rigidbody.AddForce(
-						(_shootCurveVector * (_curveDist * 6.2f * _shootSpeed / 5) * (25 / _shootDistanceF))
+						(_shootCurveVector * (_curveDist * 6.2f * _shootSpeed / 5) * (25 / _shootDistanceF)) * Time.deltaTime / Time.fixedDeltaTime
 					);
 				}
 				_ballMesh.Rotate (Vector3.up * _curveDist * 1111, Space.World);

@@ -50,6 +50,7 @@ public class soundManager : MonoBehaviour {
 		whistleSoundAct = false;
 		crowdSoundAct = false;
 		soundPause = false;
+		kickSoundAct = false;
 		menuSound.Play();
 		musicSlider = musicSlider.GetComponent<UISlider> ();
 		if (!PlayerPrefs.HasKey("musicP")) {

@@ -10,8 +10,8 @@ public class target : MonoBehaviour {
 		if(xxx.gameObject.tag == "Player"){
 			anim.SetTrigger(push);
 			// Disabling waits 2 seconds so the push animation can play first. The target count
-			// drops only when the target is disabled.
-			Invoke ("deleteTarget", 2f);
+			// drops only when the target is disabled, and once however often the ball enters.
+			if (!IsInvoking ("deleteTarget")) Invoke ("deleteTarget", 2f);
 			// Any tag other than "x50" scores as "x100".
 			if(this.gameObject.tag == "x50"){
 				FlickSoccerController.targetString = "x50";

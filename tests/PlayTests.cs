@@ -44,6 +44,12 @@ public class PlayTests : GameTest
 		Player.Click ("btnWallKick");
 		float distance = Vector3.Distance (Find ("Baraj").transform.position, Find ("ball").transform.position);
 		Assert.InRange (distance, 9.15f, 9.2f);
+		// Back in the menu and in another mode, the wall is out of play.
+		Player.Wait (3.6f);
+		Player.Click ("btnPause");
+		Player.Click ("pauseMainMenu");
+		Player.Click ("btnTarget");
+		Assert.Equal (-30, Find ("Baraj").transform.position.z);
 	}
 
 	[Fact]
@@ -53,13 +59,23 @@ public class PlayTests : GameTest
 		GameObject ball = Find ("ball");
 		Vector3 spot = ball.transform.position, camera = Find ("Main Camera").transform.position;
 		Player.Swipe (new Vector2 (240, 100), new Vector2 (320, 300), new Vector2 (280, 500));
-		Player.Wait (1);
+		// A straight swipe before the kick changes nothing.
+		Player.Swipe (new Vector2 (240, 100), new Vector2 (240, 500));
+		Player.Wait (0.8f);
 		Assert.Equal ("kicker", Animation ("kicker"));
 		Assert.Equal (spot, ball.transform.position);
 		Player.Wait (0.2f);
 		Assert.True (Sound ("kickSound").isPlaying);
 		Assert.NotNull (Animation ("goalKeeper"));
 		Assert.True (Mathf.Abs (Find ("FreeKick").GetComponent<FreeKscript> ()._curveDist) > 1);
+		// The curl bends the ball as much at 100 frames a second as at 50.
+		Rigidbody body = ball.GetComponent<Rigidbody> ();
+		float before = body.velocity.x;
+		Player.Wait (0.1f);
+		float at50 = body.velocity.x - before;
+		before = body.velocity.x;
+		for (int i = 0; i < 10; i++) Engine.Step (0.01f, false, Input.mousePosition);
+		Assert.Equal (at50, body.velocity.x - before, 3);
 		Player.Wait (0.3f);
 		Assert.True (ball.transform.position.z > spot.z + 5);
 		Assert.NotEqual (camera, Find ("Main Camera").transform.position);

@@ -45,7 +45,11 @@ public class RoundTests : GameTest
 	{
 		Play ("btnTarget");
 		Swipe (-2, 85, 44.6f);
-		Player.Wait (2);
+		// The net throws the ball back out through the target.
+		GameObject ball = Find ("ball");
+		while (ball.transform.position.z < 45.2f) Player.Wait (Player.Frame);
+		ball.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, -10);
+		Player.Wait (0.2f);
 		Assert.Equal ("push", Animation ("target1"));
 		Assert.True (Shown ("target1"));
 		Player.Wait (2.2f);
