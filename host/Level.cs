@@ -71,13 +71,15 @@ namespace Host
 			kicker.AddComponent<Animator> ();
 			kicker.AddComponent<kickerControl> ();
 
+			// The controller starts first: its Start clears the mode left from before a reload, which
+			// FreeKscript's Start reads.
+			FlickSoccerController controller = Make ("GameController").AddComponent<FlickSoccerController> ();
+			controller.fadeOutTexture = new Texture2D (1, 1);
+			Wire (controller, ("baraj", "Baraj"), ("btnOne", "btnOneBall"), ("btnWall", "btnWallKick"), ("gCball", "ball"));
 			Wire (Make ("FreeKick").AddComponent<FreeKscript> (),
 				("_goalObj", "goal"), ("_freekickPosObj", "freekickPos"), ("_mainCamera", "Main Camera"),
 				("_ball", "ball"), ("_ballMesh", "ballMesh"), ("_GoalKeeperTest", "GoalKeeperTest"),
 				("_ballShadowObj", "ballShadow"), ("_kickerShadowObj", "kickerShadow"), ("_kickerObj", "kicker"));
-			FlickSoccerController controller = Make ("GameController").AddComponent<FlickSoccerController> ();
-			controller.fadeOutTexture = new Texture2D (1, 1);
-			Wire (controller, ("baraj", "Baraj"), ("btnOne", "btnOneBall"), ("btnWall", "btnWallKick"), ("gCball", "ball"));
 
 			GameObject sounds = Make ("soundManager");
 			foreach (string name in new[] { "menuSound", "missSound", "crowdSound", "goalSound", "whistleSound", "kickSound" })
