@@ -109,15 +109,15 @@ public class FreeKscript : MonoBehaviour
 				// A release on the frame after the press leaves no held sample, and the swipe
 				// counts as straight.
 				if (_curveComp == 0) _pos2 = _pos3;
-				Vector2 _pos2Direction = _pos3 - _pos1;
-				Vector2 _first2LastDirection = _pos2 - _pos1;
+				Vector2 _first2LastDirection = _pos3 - _pos1;
+				Vector2 _pos2Direction = _pos2 - _pos1;
 				// Sin of the angle between start→end and start→mean, times the distance, gives how
 				// far the swipe bowed sideways. Scaled by screen width and clamped to ±8.
-				float _curveAngle = Vector2.Angle(_pos2Direction, _first2LastDirection) * Mathf.PI / 180;
+				float _curveAngle = Vector2.Angle(_first2LastDirection, _pos2Direction) * Mathf.PI / 180;
 				_curveDist = Mathf.Clamp(Mathf.Sin(_curveAngle) * Vector2.Distance(_pos1, _pos2) / Screen.width * 240 / 5, -8f, 8f);
 				// Vector2s become Vector3s with z 0, so the sign of z tells which side the swipe
 				// bent to.
-				if(Vector3.Cross(_pos2Direction, _first2LastDirection).z < 0)
+				if(Vector3.Cross(_first2LastDirection, _pos2Direction).z < 0)
 				{
 					_curveDist = -_curveDist;
 				}
