@@ -188,7 +188,7 @@ public class FreeKscript : MonoBehaviour
 		{
 			_mainCamera.transform.position = Vector3.Lerp (_mainCamera.transform.position, _camPos, Time.deltaTime * 0.15f);
 			_mainCamera.transform.rotation = Quaternion.Slerp(_mainCamera.transform.rotation, 
-				                                                  Quaternion.Euler (new Vector3 (15f + 57.295776f * Mathf.Acos (Vector2.Distance (new Vector2 (_mainCamera.transform.position.x, _mainCamera.transform.position.z), new Vector2 (_GoalKeeperTest.transform.position.x, _GoalKeeperTest.transform.position.z)) / Vector3.Distance (_mainCamera.transform.position, _GoalKeeperTest.transform.position)), _mainCamera.transform.localEulerAngles.y, 0)),
+				                                                  Quaternion.Euler (new Vector3 (15f + Mathf.Rad2Deg * Mathf.Acos (Vector2.Distance (new Vector2 (_mainCamera.transform.position.x, _mainCamera.transform.position.z), new Vector2 (_GoalKeeperTest.transform.position.x, _GoalKeeperTest.transform.position.z)) / Vector3.Distance (_mainCamera.transform.position, _GoalKeeperTest.transform.position)), _mainCamera.transform.localEulerAngles.y, 0)),
 				                                                  Time.deltaTime * 0.5f);
 		}
 	}
