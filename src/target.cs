@@ -6,8 +6,8 @@ public class target : MonoBehaviour {
 	void Start () {
 		anim = GetComponent<Animator>();
 	}
-	void OnTriggerEnter(Collider xxx){
-		if(xxx.gameObject.tag == "Player"){
+	void OnTriggerEnter(Collider nesne){
+		if(nesne.gameObject.tag == "Player"){
 			anim.SetTrigger(push);
 			// Disabling waits 2 seconds so the push animation can play first. The target count
 			// drops only when the target is disabled, and once however often the ball enters.
