@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 8, 9 and 10: the main menu, the settings, the score board, quit, more games and rate.
+// The main menu, the settings, the score board, quit, more games and rate.
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2, 3 and 4: starting a mode, shooting by swipe, goals and misses.
+// Starting a mode, shooting by swipe, goals and misses.
 public class PlayTests : GameTest
 {
 	[Theory]

@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 6 and 7: bonuses and targets, the end of a round and the bests, pause and restart.
+// Bonuses and targets, the end of a round and the bests, pause and restart.
 public class RoundTests : GameTest
 {
 	static int Score (string label) { return int.Parse (Text (label)); }
