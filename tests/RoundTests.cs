@@ -47,7 +47,8 @@ public class RoundTests : GameTest
 		Swipe (-2, 85, 44.6f);
 		// The net throws the ball back out through the target.
 		GameObject ball = Find ("ball");
-		while (ball.transform.position.z < 45.2f) Player.Wait (Player.Frame);
+		for (int frame = 0; frame < 150 && ball.transform.position.z < 45.2f; frame++) Player.Wait (Player.Frame);
+		Assert.True (ball.transform.position.z >= 45.2f);
 		ball.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, -10);
 		Player.Wait (0.2f);
 		Assert.Equal ("push", Animation ("target1"));
